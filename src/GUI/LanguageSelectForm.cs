@@ -25,6 +25,12 @@ namespace SharpAlarm.GUI
 			initLanguages();
 		}
 
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new LanguageSelectForm());
+		}
+
 		private void initLanguages()
 		{
 			// Item order must match the indexes Player.SetLanguage maps: 0 English, 1 Svenska, 2
