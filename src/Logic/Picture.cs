@@ -32,13 +32,12 @@ namespace SharpAlarm.Logic
 		}
 
 		/// <summary>
-		/// Keeps the text after the last backslash: "C:\pics\sun.jpg" gives "sun.jpg"; a path
-		/// without backslashes is kept whole. Needs fullpath set, so calling it on a parameterless
-		/// instance throws.
+		/// Keeps the text after the last backslash or slash: "C:\pics\sun.jpg" and "/pics/sun.jpg"
+		/// give "sun.jpg". Needs fullpath set, so calling it on a parameterless instance throws.
 		/// </summary>
 		public void generateFileName()
 		{
-			char[] sep =  {'\\'};
+			char[] sep =  {'\\', '/'};
 			string[] splitted = fullpath.Split(sep);
 			filename = splitted[splitted.Length - 1];
 		}
