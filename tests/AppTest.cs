@@ -74,7 +74,7 @@ namespace SharpAlarm.Tests
 		}
 
 		/// <summary>Hands the next shown window of that class to answer, from inside its modal loop.</summary>
-		protected System.Windows.Forms.Timer WhenShown(string typeName, Action<Form> answer)
+		protected void WhenShown(string typeName, Action<Form> answer)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 50;
@@ -88,7 +88,6 @@ namespace SharpAlarm.Tests
 			};
 			_timers.Add(timer);
 			timer.Start();
-			return timer;
 		}
 
 		/// <summary>Closes the next message box; the function gives its text once it was shown.</summary>
