@@ -71,7 +71,8 @@ namespace SharpAlarm.Tests
 			Control countdown = Find(StartWithAlarmTomorrow(language, out tomorrow), "lblCountDown");
 
 			Assert.True(Until(() => Regex.IsMatch(countdown.Text, pattern)), countdown.Text);
-			Assert.Contains("23:59:", countdown.Text);
+			TimeSpan left = TimeSpan.Parse(Regex.Match(countdown.Text, @"\d\d:\d\d:\d\d").Value);
+			Assert.InRange((tomorrow - DateTime.Now - left).TotalSeconds, -2, 2);
 		}
 
 		[Fact]
