@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Resources;
@@ -17,13 +18,15 @@ namespace SharpAlarm.Tests
 	public class JobTests : AppTest
 	{
 		[Theory]
-		[InlineData(0, "SharpAlarm alarm clock", "Options|Pictures|Snooze|Layout", "Wake me", "Alarm inactive", "Today|Tomorrow", "No background image has been set.")]
-		[InlineData(1, "SharpAlarm väckarklocka", "Alternativ|Bilder|Snooze|Layout", "Väck mig", "Larm inaktivt", "Idag|I morgon", "Ingen bakgrundsbild är vald.")]
-		[InlineData(2, "SharpAlarm Wecker", "Optionen|Bilder|Snooze|Layout", "Weck mich", "Wecker inaktiv", "Heute|Morgen", "Es ist kein Hintergrundbild festgelegt.")]
-		public void Job1_SelectOpensTheMainFormInThatLanguage(int language, string caption, string menu, string wake, string status, string days, string noPicture)
+		[InlineData(0, "en-GB", "SharpAlarm alarm clock", "Options|Pictures|Snooze|Layout", "Wake me", "Alarm inactive", "Today|Tomorrow", "No background image has been set.")]
+		[InlineData(1, "sv-SE", "SharpAlarm väckarklocka", "Alternativ|Bilder|Snooze|Layout", "Väck mig", "Larm inaktivt", "Idag|I morgon", "Ingen bakgrundsbild är vald.")]
+		[InlineData(2, "de-DE", "SharpAlarm Wecker", "Optionen|Bilder|Snooze|Layout", "Weck mich", "Wecker inaktiv", "Heute|Morgen", "Es ist kein Hintergrundbild festgelegt.")]
+		public void Job1_SelectOpensTheMainFormInThatLanguage(int language, string culture, string caption, string menu, string wake, string status, string days, string noPicture)
 		{
 			MainForm main = Start(language);
 			Form select = Application.OpenForms.OfType<LanguageSelectForm>().Single();
+
+			Assert.Equal(culture, CultureInfo.CurrentUICulture.Name);
 
 			Assert.Equal(noPicture, StartMessage);
 			Assert.False(select.Visible);
@@ -78,8 +81,12 @@ namespace SharpAlarm.Tests
 		[Fact]
 		public void Job5_TheAlarmTellsThePlayerToPlayOnce()
 		{
-			StartPlayer();
-			MainForm main = Start(0);
+			DateTime tomorrow;
+			MainForm main = StartWithAlarmTomorrow(0, out tomorrow);
+			// Tomorrow at this hour and minute does not ring today.
+			Call(main, "alarmTimer_Tick", main, EventArgs.Empty);
+			Assert.False(((Player)Get(main, "_player")).IsPlaying);
+
 			((AlarmClock)Get(main, "_alarmClock")).AlarmTime = DateTime.Now;
 
 			Call(main, "alarmTimer_Tick", main, EventArgs.Empty);

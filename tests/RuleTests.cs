@@ -78,6 +78,18 @@ namespace SharpAlarm.Tests
 			Assert.Contains("Color [Red]", File.ReadAllText(Settings));
 		}
 
+		[Fact]
+		public void LayoutWithAnUnsetLanguageShowsTheErrorAndStillOpens()
+		{
+			Color white = Color.White;
+			Func<string> message = CloseNextMessage();
+
+			LayoutForm layout = new LayoutForm(Settings, new Hashtable(), null, white, white, white, white, white, white, white);
+
+			Assert.NotNull(message());
+			Assert.NotEmpty(Find(layout, "txtCurrentTimeText").Text);
+		}
+
 		LayoutForm OpenLayout()
 		{
 			Color white = Color.White;

@@ -475,9 +475,8 @@ namespace SharpAlarm.GUI
 
         private void initForm()
         {
-            // Order matters: initLanguage creates _resMgr, which intTextBoxes uses. If
-            // initLanguage fails, _resMgr may be null and intTextBoxes throws a
-            // NullReferenceException out of the constructor.
+            // Order matters: initLanguage creates _resMgr, which intTextBoxes uses. It creates it
+            // before it sets the culture, so with an unknown language the boxes get the current one's texts.
             initLanguage( _languageID );
             initColorLabels();
             intTextBoxes();
@@ -487,12 +486,12 @@ namespace SharpAlarm.GUI
         {
             try
             {
+                _resMgr = new System.Resources.ResourceManager(
+                    "SharpAlarm.ReStrings", typeof( LayoutForm ).Assembly );
                 // This changes the UI culture of the whole calling thread, not just this form, and
                 // the change persists after the dialog closes. An unknown langID throws here,
                 // before any caption is set.
                 System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo( langID );
-                _resMgr = new System.Resources.ResourceManager(
-                    "SharpAlarm.ReStrings", typeof( LayoutForm ).Assembly );
 
                 this.Text = _resMgr.GetString( "LayoutForm_Caption" );
 

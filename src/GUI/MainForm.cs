@@ -141,15 +141,15 @@ namespace SharpAlarm.GUI
         {
             try
             {
+                //Laden der Resource-Datei
+                _resMgr = new ResourceManager("SharpAlarm.ReStrings", typeof(MainForm).Assembly);
+
                 //Setzen der gewünschten UICulture
                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(langID);
 
                 string sPath;
                 sPath = AppDomain.CurrentDomain.BaseDirectory.ToString();
                 sPath += @"\resources";
-
-                //Laden der Resource-Datei
-                _resMgr = new ResourceManager("SharpAlarm.ReStrings", typeof(MainForm).Assembly);
 
                 //Setzen der Captions über das ResourceManager-Objekt
                 Text = _resMgr.GetString("MainForm_Caption");
@@ -603,10 +603,11 @@ namespace SharpAlarm.GUI
             
             DateTime CurrentTime = DateTime.Now;
 
-            // Only hour and minute are compared. With the 5000 ms interval the alarm starts on one
-            // of the ticks inside the chosen minute, whatever day it is. The IsPlaying check keeps
+            // Day, hour and minute are compared. With the 5000 ms interval the alarm starts on one
+            // of the ticks inside the chosen minute of the chosen day. The IsPlaying check keeps
             // later ticks in that minute from calling Play again.
-            if (_alarmClock.AlarmTime.Hour == CurrentTime.Hour
+            if (_alarmClock.AlarmTime.Date == CurrentTime.Date
+                && _alarmClock.AlarmTime.Hour == CurrentTime.Hour
                 && _alarmClock.AlarmTime.Minute == CurrentTime.Minute && !_player.IsPlaying)
             {
                 // The player is opened only if it is not already running, so an open instance is

@@ -59,11 +59,11 @@ namespace SharpAlarm.GUI
 		{
 			try
 			{
+				_resMgr = new ResourceManager("SharpAlarm.ReStrings", typeof(SnoozeForm).Assembly);
 				// Changes the UI culture of the whole current thread, so later resource lookups on
 				// it use this language. A null or unknown ID throws; the message is shown and the
 				// designer texts stay.
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo(langID);
-				_resMgr = new ResourceManager("SharpAlarm.ReStrings", typeof(SnoozeForm).Assembly);
 				this.Text = _resMgr.GetString("SnoozeForm_Caption");
 			
 				lblSnoozeLength.Text	= _resMgr.GetString("SnoozeForm_LblSnoozeLength");

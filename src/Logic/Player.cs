@@ -64,7 +64,7 @@ namespace SharpAlarm.Logic
 			// Index order matches LanguageSelectForm's list and SetLanguage.
 			_languageIDs = new string[3];
 			_languageIDs[0] = "en-GB";
-			_languageIDs[1] = "se-SE";
+			_languageIDs[1] = "sv-SE";
 			_languageIDs[2] = "de-DE";
 
 		}
