@@ -653,7 +653,17 @@ namespace SharpAlarm.GUI
 			{
 
 				string imagePath = openFileDialogBackground.FileName;
-				Bitmap pic       = new Bitmap(imagePath);
+				Bitmap pic;
+				try
+				{
+					pic = new Bitmap(imagePath);
+				}
+				catch(ArgumentException ex)
+				{
+					// Not a picture: the message is shown and the background stays.
+					MessageBox.Show(ex.Message);
+					return;
+				}
 				_defaultBgImagePath = Path.GetFullPath(imagePath);
 				Picture pb		 = new Picture(pic, imagePath);
 				_ph.BackImage	 = pb;

@@ -632,6 +632,7 @@ namespace SharpAlarm.GUI
                 if ( sender is Label )
                     ( ( Label ) sender ).BackColor = colorDialog.Color;
             }
+            colorDialog.Dispose();
 
         }
 

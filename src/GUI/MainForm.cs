@@ -624,7 +624,8 @@ namespace SharpAlarm.GUI
                 //für die eingestellte Zeit angewendet werden
                 if (_alarmClock.SnoozeSetting.IsSnoozeAutomatic && _alarmClock.SnoozeCounter < 1)
                 {
-                    if (_alarmClock.TimeToStop.Hour == CurrentTime.Hour
+                    if (_alarmClock.TimeToStop.Date == CurrentTime.Date
+                        && _alarmClock.TimeToStop.Hour == CurrentTime.Hour
                         && _alarmClock.TimeToStop.Minute == CurrentTime.Minute)
                     {
                         // The alarm timer is stopped before setAlarm(true) so that setAlarm
@@ -819,9 +820,9 @@ namespace SharpAlarm.GUI
 
      
             TimeSpan t = _alarmClock.AlarmTime.Subtract(CurrentTime);
-            // Rebuilding the span from Hours, Minutes and Seconds drops the Days part and the
-            // milliseconds. For example, 1.02:03:04.5 shows as 02:03:04.
-            t = new TimeSpan(t.Hours, t.Minutes, t.Seconds);
+            // Rebuilding the span from Days, Hours, Minutes and Seconds drops the milliseconds.
+            // For example, 1.02:03:04.5 shows as 1.02:03:04.
+            t = new TimeSpan(t.Days, t.Hours, t.Minutes, t.Seconds);
             lblCountDown.Text = Convert.ToString(t);
       
             
