@@ -476,7 +476,8 @@ namespace SharpAlarm.GUI
         private void initForm()
         {
             // Order matters: initLanguage creates _resMgr, which intTextBoxes uses. It creates it
-            // before it sets the culture, so with an unknown language the boxes get the current one's texts.
+            // before it sets the culture, so with an unknown language the boxes get the texts of
+            // the current one.
             initLanguage( _languageID );
             initColorLabels();
             intTextBoxes();
