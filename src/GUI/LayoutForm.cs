@@ -475,12 +475,12 @@ namespace SharpAlarm.GUI
 
         private void initForm()
         {
-            // Order matters: initLanguage creates _resMgr, which intTextBoxes uses. It creates it
+            // Order matters: initLanguage creates _resMgr, which initTextBoxes uses. It creates it
             // before it sets the culture, so with an unknown language the boxes get the texts of
             // the current one.
             initLanguage( _languageID );
             initColorLabels();
-            intTextBoxes();
+            initTextBoxes();
         }
 
         private void initLanguage( string langID )
@@ -531,7 +531,7 @@ namespace SharpAlarm.GUI
         /// <summary>
         /// The preview boxes show the main form's own captions for its three texts.
         /// </summary>
-        private void intTextBoxes()
+        private void initTextBoxes()
         {
             txtAlarmTimeText.Text = _resMgr.GetString( "MainForm_AlarmTime" );
             txtCurrentTimeText.Text = _resMgr.GetString( "MainForm_CurrentTime" );

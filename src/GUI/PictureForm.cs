@@ -147,7 +147,7 @@ namespace SharpAlarm.GUI
 			this.checkBoxStretch.Size = new System.Drawing.Size(112, 24);
 			this.checkBoxStretch.TabIndex = 3;
 			this.checkBoxStretch.Text = "Größe anpassen";
-			this.checkBoxStretch.CheckedChanged += new System.EventHandler(this.checkBoxStreched_Changed);
+			this.checkBoxStretch.CheckedChanged += new System.EventHandler(this.checkBoxStretch_Changed);
 			// 
 			// lblCurrentBackground
 			// 
@@ -270,7 +270,7 @@ namespace SharpAlarm.GUI
 		/// <summary>
 		/// event that says that the user canged the picture size
 		/// </summary>
-		private void checkBoxStreched_Changed(object sender, System.EventArgs e)
+		private void checkBoxStretch_Changed(object sender, System.EventArgs e)
 		{
 			
 			if(checkBoxStretch.Checked)

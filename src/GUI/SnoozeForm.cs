@@ -146,7 +146,7 @@ namespace SharpAlarm.GUI
 																		  0,
 																		  0,
 																		  0});
-			this.numSnoozeLength.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numSnoozeTime_KeyDown);
+			this.numSnoozeLength.KeyDown += new System.Windows.Forms.KeyEventHandler(this.numSnoozeLength_KeyDown);
 			// 
 			// lblSnoozeTime
 			// 
@@ -191,7 +191,7 @@ namespace SharpAlarm.GUI
 		/// Wired to numSnoozeLength's KeyDown, so any key pressed there shows the error and resets
 		/// the length to 5.
 		/// </summary>
-		private void numSnoozeTime_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void numSnoozeLength_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			MessageBox.Show(_resMgr.GetString("SnoozeForm_Error"));
 			numSnoozeLength.Value = 5;

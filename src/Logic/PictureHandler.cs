@@ -40,8 +40,8 @@ namespace SharpAlarm.Logic
 		{
 			try
 			{
-				Bitmap m_loadedBitmap = new Bitmap(String.Format("{0}", filename));
-				_backImage = new Picture(m_loadedBitmap, filename);
+				Bitmap loadedBitmap = new Bitmap(String.Format("{0}", filename));
+				_backImage = new Picture(loadedBitmap, filename);
 				return _backImage.BitMap;
 			}
 			catch (FileNotFoundException)

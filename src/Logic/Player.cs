@@ -19,7 +19,7 @@ namespace SharpAlarm.Logic
 		/// <summary>
 		/// Passed to FindWindow as the window class name, not the title.
 		/// </summary>
-		private const string m_windowName = "Winamp v1.x";
+		private const string m_windowClassName = "Winamp v1.x";
 		private const int WA_NOTHING = 0;
 		private const int WA_PLAY = 40045;
 		private const int WA_OPEN = 135;
@@ -95,38 +95,38 @@ namespace SharpAlarm.Logic
 		{
 			// Records the requested state whether or not the player received the command.
 			isPlaying = true;
-			IntPtr hWinamp = FindWindow(m_windowName, null);
+			IntPtr hWinamp = FindWindow(m_windowClassName, null);
 			SendMessageA(hWinamp, WM_COMMAND, WA_PLAY, 0);
 		}
 
 		public void Open()
 		{
-			IntPtr hWinamp = FindWindow(m_windowName, null);
+			IntPtr hWinamp = FindWindow(m_windowClassName, null);
 			SendMessageA(hWinamp, WM_COMMAND, WA_OPEN, 0);
 		}
 
 		public void Stop()
 		{
 			isPlaying = false;
-			IntPtr hWinamp = FindWindow(m_windowName, null);
+			IntPtr hWinamp = FindWindow(m_windowClassName, null);
 			SendMessageA(hWinamp, WM_COMMAND, WA_STOP, 0);
 		}
 
 		public void VolumeUp()
 		{
-			IntPtr hWinamp = FindWindow(m_windowName, null);
+			IntPtr hWinamp = FindWindow(m_windowClassName, null);
 			SendMessageA(hWinamp, WM_COMMAND, WA_VOLUMEUP, 0);
 		}
 
 		public void addPlayList()
 		{
-			IntPtr hWinamp = FindWindow(m_windowName, null);
+			IntPtr hWinamp = FindWindow(m_windowClassName, null);
 			SendMessageA(hWinamp, WM_COMMAND, PLAYLIST_ADDPLAYLIST, 0);
 		}
 
 		public bool IsPlayerRunning()
 		{
-			if(FindWindow(m_windowName, null).ToInt32() == 0)
+			if(FindWindow(m_windowClassName, null).ToInt32() == 0)
 				return false;
 			else
 				return true;
