@@ -147,10 +147,6 @@ namespace SharpAlarm.GUI
                 //Setzen der gewünschten UICulture
                 Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(langID);
 
-                string sPath;
-                sPath = AppDomain.CurrentDomain.BaseDirectory.ToString();
-                sPath += @"\resources";
-
                 //Setzen der Captions über das ResourceManager-Objekt
                 Text = _resMgr.GetString("MainForm_Caption");
                 _alarmTimetext = _resMgr.GetString("MainForm_AlarmTime") + "\n";
@@ -753,7 +749,7 @@ namespace SharpAlarm.GUI
 
 
             //Alarm kann nicht in der Vergangenheit liegen. Vergangenheit ist 0:0:0:-n                    
-            TimeSpan Past = new TimeSpan(0, 0, 0);         
+            TimeSpan Past = TimeSpan.Zero;         
             // A negative or zero span means the chosen time is not after now. For example,
             // choosing Today 06:00 at 07:30 gives -01:30:00, which is rejected below.
             TimeSpan Future = _alarmClock.AlarmTime - CurrentTime;
@@ -808,26 +804,12 @@ namespace SharpAlarm.GUI
         private void countdownTimer_tick(object sender, System.EventArgs e)
         {
             DateTime CurrentTime = DateTime.Now;
-            int CurrentTimeDay = CurrentTime.Day;
-            int CurrentHour = CurrentTime.Hour;
-            int CurrentMinute = CurrentTime.Minute;
-            int CurrentSecond = CurrentTime.Second;
 
-            int AlarmTimeDay = _alarmClock.AlarmTime.Day;
-            int AlarmTimeHour = _alarmClock.AlarmTime.Hour;
-            int AlarmTimeMinute = _alarmClock.AlarmTime.Minute;
-            int AlarmTimeSecond = _alarmClock.AlarmTime.Second;
-
-     
             TimeSpan t = _alarmClock.AlarmTime.Subtract(CurrentTime);
             // Rebuilding the span from Days, Hours, Minutes and Seconds drops the milliseconds.
             // For example, 1.02:03:04.5 shows as 1.02:03:04.
             t = new TimeSpan(t.Days, t.Hours, t.Minutes, t.Seconds);
             lblCountDown.Text = Convert.ToString(t);
-      
-            
-            TimeSpan oneSecond = new TimeSpan(0, 0, 1);
-            t.Subtract(oneSecond);
 
             _countdowntimerText = _resMgr.GetString("MainForm_CountDownText");
 

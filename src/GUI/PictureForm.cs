@@ -65,7 +65,7 @@ namespace SharpAlarm.GUI
 			
 			if(_ph.BackImage != null)
 			{
-				picBoxBackground.Image  = (Image)_ph.BackImage.BitMap;
+				picBoxBackground.Image  = _ph.BackImage.BitMap;
 				lblCurrentBackground.Text = ph.BackImage.FileName;
 			}
 			if(_ph.IsPictureStretched)
@@ -260,10 +260,10 @@ namespace SharpAlarm.GUI
 				Picture pb		 = new Picture(pic, imagePath);
 				_ph.BackImage	 = pb;
 
-				picBoxBackground.Image    = (Image)_ph.BackImage.BitMap;
+				picBoxBackground.Image    = _ph.BackImage.BitMap;
 				lblCurrentBackground.Text = _ph.BackImage.FileName;
                 
-				_callerform.BackgroundImage = (Image)_ph.BackImage.BitMap;
+				_callerform.BackgroundImage = _ph.BackImage.BitMap;
 				_callerform.Refresh();
 			}
 		}

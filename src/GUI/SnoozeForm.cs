@@ -194,7 +194,7 @@ namespace SharpAlarm.GUI
 		private void numSnoozeLength_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			MessageBox.Show(_resMgr.GetString("SnoozeForm_Error"));
-			numSnoozeLength.Value = 5;
+			numSnoozeLength.Value = _alarmClock.SnoozeSetting.DefaultSnoozeLength;
 			numSnoozeLength.Invalidate();
 		}
 

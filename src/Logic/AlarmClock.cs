@@ -24,7 +24,7 @@ namespace SharpAlarm.Logic
 				// on; toggling it later does not update it. Example: 07:00 with SnoozeTime 3 gives
 				// 07:03.
 				if(_snoozeSettings.IsSnoozeAutomatic) 
-					_timeToStop = _alarmtime.AddMinutes((double)_snoozeSettings.SnoozeTime);
+					_timeToStop = _alarmtime.AddMinutes(_snoozeSettings.SnoozeTime);
 			}
 		}
 

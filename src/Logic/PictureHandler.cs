@@ -40,7 +40,7 @@ namespace SharpAlarm.Logic
 		{
 			try
 			{
-				Bitmap loadedBitmap = new Bitmap(String.Format("{0}", filename));
+				Bitmap loadedBitmap = new Bitmap(filename);
 				_backImage = new Picture(loadedBitmap, filename);
 				return _backImage.BitMap;
 			}

@@ -60,8 +60,8 @@ namespace SharpAlarm.Logic
 		{
 			_defaultSnoozeLength = 5;
 			_defaultSnoozeTime = 3;
-			_snoozeLength = 5;
-			_snoozeTime = 3;
+			_snoozeLength = _defaultSnoozeLength;
+			_snoozeTime = _defaultSnoozeTime;
 			_isSnoozeAutomatic = false;
 		}
 

@@ -21,8 +21,7 @@ namespace SharpAlarm.Logic.util
                 string[] argb = colorName.Split(',', '=');
                 return Color.FromArgb(int.Parse(argb[1]), int.Parse(argb[3]), int.Parse(argb[5]), int.Parse(argb[7]));
             }
-            Color gridColor = Color.FromName(colorName);
-            return gridColor;
+            return Color.FromName(colorName);
         }
     }
 }
