@@ -14,14 +14,14 @@ using Xunit;
 
 namespace SharpAlarm.Tests
 {
-	/// <summary>One test for each job of ../shared/JOBS.md, through the program's own forms.</summary>
+	/// <summary>One test for each thing the user does, through the program's own forms.</summary>
 	public class JobTests : AppTest
 	{
 		[Theory]
 		[InlineData(0, "en-GB", "SharpAlarm alarm clock", "Options|Pictures|Snooze|Layout", "Wake me", "Alarm inactive", "Today|Tomorrow", "No background image has been set.")]
 		[InlineData(1, "sv-SE", "SharpAlarm väckarklocka", "Alternativ|Bilder|Snooze|Layout", "Väck mig", "Larm inaktivt", "Idag|I morgon", "Ingen bakgrundsbild är vald.")]
 		[InlineData(2, "de-DE", "SharpAlarm Wecker", "Optionen|Bilder|Snooze|Layout", "Weck mich", "Wecker inaktiv", "Heute|Morgen", "Es ist kein Hintergrundbild festgelegt.")]
-		public void Job1_SelectOpensTheMainFormInThatLanguage(int language, string culture, string caption, string menu, string wake, string status, string days, string noPicture)
+		public void SelectOpensTheMainFormInThatLanguage(int language, string culture, string caption, string menu, string wake, string status, string days, string noPicture)
 		{
 			MainForm main = Start(language);
 			Form select = Application.OpenForms.OfType<LanguageSelectForm>().Single();
@@ -43,7 +43,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job2_TheClockShowsTheTimeAndRenewsIt()
+		public void TheClockShowsTheTimeAndRenewsIt()
 		{
 			Control clock = Find(Start(0), "lblCurrentTime");
 			string first = clock.Text;
@@ -54,7 +54,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job3_WakeMeSetsTheAlarmWithThePlayerRunning()
+		public void WakeMeSetsTheAlarmWithThePlayerRunning()
 		{
 			DateTime tomorrow;
 			MainForm main = StartWithAlarmTomorrow(0, out tomorrow);
@@ -68,7 +68,7 @@ namespace SharpAlarm.Tests
 		[Theory]
 		[InlineData(0, @"^\d\d:\d\d:\d\d until the alarm$")]
 		[InlineData(2, @"^Wecken in \d\d:\d\d:\d\d$")]
-		public void Job4_TheCountdownShowsTheTimeLeft(int language, string pattern)
+		public void TheCountdownShowsTheTimeLeft(int language, string pattern)
 		{
 			DateTime tomorrow;
 			Control countdown = Find(StartWithAlarmTomorrow(language, out tomorrow), "lblCountDown");
@@ -79,7 +79,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job5_TheAlarmTellsThePlayerToPlayOnce()
+		public void TheAlarmTellsThePlayerToPlayOnce()
 		{
 			DateTime tomorrow;
 			MainForm main = StartWithAlarmTomorrow(0, out tomorrow);
@@ -96,7 +96,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job6_SnoozeStopsMovesTheAlarmAndRaisesTheVolume()
+		public void SnoozeStopsMovesTheAlarmAndRaisesTheVolume()
 		{
 			StartPlayer();
 			MainForm main = Start(0);
@@ -112,7 +112,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job7_AutomaticSnoozeStopsTheAlarmOnce()
+		public void AutomaticSnoozeStopsTheAlarmOnce()
 		{
 			StartPlayer();
 			MainForm main = Start(0);
@@ -133,7 +133,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job8_StopStopsThePlayerAndBothTimers()
+		public void StopStopsThePlayerAndBothTimers()
 		{
 			DateTime tomorrow;
 			MainForm main = StartWithAlarmTomorrow(0, out tomorrow);
@@ -147,7 +147,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job9_PlayTellsThePlayerToPlay()
+		public void PlayTellsThePlayerToPlay()
 		{
 			StartPlayer();
 			MainForm main = Start(0);
@@ -158,7 +158,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job10_SecondsGoBackToZeroOnClickAndKey()
+		public void SecondsGoBackToZeroOnClickAndKey()
 		{
 			ComboBox seconds = (ComboBox)Find(Start(0), "cmbSec");
 			const string message = "Seconds cannot be chosen: the alarm always starts at second 0.";
@@ -177,7 +177,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job11_SnoozeSettingsAreShownAndWrittenBack()
+		public void SnoozeSettingsAreShownAndWrittenBack()
 		{
 			MainForm main = Start(0);
 			SnoozeSettings settings = ((AlarmClock)Get(main, "_alarmClock")).SnoozeSetting;
@@ -211,7 +211,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job12_APictureIsShownAndSetAsDefaultForTheNextStart()
+		public void APictureIsShownAndSetAsDefaultForTheNextStart()
 		{
 			string picture = Path.Combine(Root, "sun.jpg");
 			using (Bitmap bitmap = new Bitmap(40, 30))
@@ -256,7 +256,7 @@ namespace SharpAlarm.Tests
 		}
 
 		[Fact]
-		public void Job13_LayoutColoursAreAppliedAndComeBackAtTheNextStart()
+		public void LayoutColoursAreAppliedAndComeBackAtTheNextStart()
 		{
 			MainForm main = Start(0);
 			Color custom = Color.FromArgb(255, 10, 20, 30);
